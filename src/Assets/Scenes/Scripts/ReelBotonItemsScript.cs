@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ReelBotonItemsScript : MonoBehaviour {
+
+	public int codigoBoton;
+	public int codigoItem;
+	public int codigoTipoItem;
+	public int color;
+}

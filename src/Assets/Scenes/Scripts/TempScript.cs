@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class TempScript : MonoBehaviour {
+
+	public int nuevoNivel;
+
+	void Start () {
+		VariablesGlobalesScript.nivel=nuevoNivel;
+	}
+	
+	void Update () {
+
+	
+	}
+}
