@@ -39,6 +39,7 @@ public class ManejadorBotoneMenuScript : MonoBehaviour {
         Application.OpenURL("market://details?id=handball.games.rio.olympic.team");
     }
     public void MostrarLogros(){
+        Social.ShowAchievementsUI();
     }
     public void MasJuegos(){
         Application.OpenURL("market://details?id=would.you.rather.espanol");

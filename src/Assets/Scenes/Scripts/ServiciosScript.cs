@@ -8,6 +8,7 @@ public class ServiciosScript : MonoBehaviour {
 		if(servicios != null) Destroy(servicios);
 		else servicios = this;
 		DontDestroyOnLoad(this);
+		Social.localUser.Authenticate(exito => {});
 	}
 
 	public bool Autenticado(){
@@ -16,10 +17,13 @@ public class ServiciosScript : MonoBehaviour {
 
 	public bool DesbloquearLogro(int logro, long valor){
 		bool exito = false;
+		if(Autenticado()) exito = PasarLogro(valor, logro.ToString());
 		return exito;
 	}
 
 	public bool PasarLogro(long valor, string idLogro){
-		return true;
+		bool exito = false;
+		Social.ReportProgress(idLogro, valor, resultado => exito = resultado);
+		return exito;
 	}
 }
