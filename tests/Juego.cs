@@ -38,6 +38,11 @@ public static class Juego {
 	// Del Logo al juego con el panel de inicio cerrado
 	public static IAScript Jugar(string escena = "Temp", int nivel = 0, bool borrarDatos = true){
 		Empezar(escena, nivel, borrarDatos);
+		return Iniciar();
+	}
+
+	// Toca el panel de inicio; sin rivales para que no quiten el balon
+	public static IAScript Iniciar(){
 		Motor.Esperar(0.5f);
 		Assert.True(Motor.Presionar("Iniciar"));
 		Motor.Esperar(0.5f);
@@ -64,5 +69,30 @@ public static class Juego {
 			Assert.True(t < maximo, "no llego a tiempo");
 			Motor.Cuadro();
 		}
+	}
+
+	public static CursorScript HastaElTiro(IAScript ia){
+		CursorScript cursor = Get<CursorScript>("Cursor");
+		ia.tiempoDeJuego = 1;
+		Motor.Esperar(0.3f);
+		Assert.False(cursor.iniciar);
+		Hasta(() => cursor.iniciar);
+		Assert.False(Activo("Balon"));
+		return cursor;
+	}
+
+	public static void Tirar(CursorScript cursor, BoxCollider2D area){
+		Hasta(() => area.OverlapPoint(cursor.transform.position) && (area == cursor.regalo1 || !cursor.regalo1.OverlapPoint(cursor.transform.position)));
+		Assert.True(Motor.Tocar("AreaToque"));
+		Motor.Cuadro();
+	}
+
+	// Un tiro al arquero y, pasado el anuncio grande, su boton Ok
+	public static void Fallar(IAScript ia, string ok){
+		Tirar(HastaElTiro(ia), Get<CursorScript>("Cursor").areaRojoArquero);
+		Hasta(() => Activo("AnimacionFallo"));
+		Motor.Esperar(5.1f);
+		Assert.True(Motor.Presionar(ok));
+		Motor.Esperar(0.5f);
 	}
 }

@@ -75,9 +75,12 @@ public class JuegoTests {
 	[Fact]
 	public void ElJugadorCambiaDeCarrilConLasTeclasDentroDeLaCancha(){
 		IAScript ia = Juego.Jugar();
+		float xTexto = Juego.Get<Transform>("TextoBarra1").position.x;
 		Motor.Tecla(KeyCode.A);
 		Motor.Cuadro();
 		Assert.Equal(-4.16f, ia.jugadorBotones.position.x, 3);
+		Motor.Cuadro();
+		Assert.True(Juego.Get<Transform>("TextoBarra1").position.x < xTexto);
 		Motor.Tecla(KeyCode.A);
 		Motor.Cuadro();
 		Motor.Tecla(KeyCode.A);
@@ -103,33 +106,17 @@ public class JuegoTests {
 		Assert.True(Juego.Activo("OkContinuarAds"));
 	}
 
-	static CursorScript HastaElTiro(IAScript ia){
-		CursorScript cursor = Juego.Get<CursorScript>("Cursor");
-		ia.tiempoDeJuego = 1;
-		Motor.Esperar(0.3f);
-		Assert.False(cursor.iniciar);
-		Juego.Hasta(() => cursor.iniciar);
-		Assert.False(Juego.Activo("Balon"));
-		return cursor;
-	}
-
-	static void Tirar(CursorScript cursor, BoxCollider2D area){
-		Juego.Hasta(() => area.OverlapPoint(cursor.transform.position) && !cursor.regalo1.OverlapPoint(cursor.transform.position));
-		Assert.True(Motor.Tocar("AreaToque"));
-		Motor.Cuadro();
-	}
-
 	[Fact]
 	public void AlAcabarElTiempoElCursorBarreYUnTiroAlAreaVerdeEsGolYLlevaAlSiguienteNivel(){
 		IAScript ia = Juego.Jugar();
-		CursorScript cursor = HastaElTiro(ia);
+		CursorScript cursor = Juego.HastaElTiro(ia);
 		float x = cursor.transform.position.x;
 		Motor.Esperar(0.1f);
 		Assert.NotEqual(x, cursor.transform.position.x);
 
 		Transform arquero = Juego.Get<Transform>("Arquero");
 		float xArquero = arquero.position.x;
-		Tirar(cursor, cursor.areaVerde1);
+		Juego.Tirar(cursor, cursor.areaVerde1);
 		Juego.Hasta(() => Juego.Activo("AnimacionGol"));
 		Assert.True(arquero.position.x < xArquero);
 		Assert.Equal(1, VariablesGlobalesScript.nivel);
@@ -152,10 +139,10 @@ public class JuegoTests {
 	[Fact]
 	public void UnTiroAlArqueroEsFalloYSinVideoVistoLlevaAContinuarConAnuncios(){
 		IAScript ia = Juego.Jugar();
-		CursorScript cursor = HastaElTiro(ia);
+		CursorScript cursor = Juego.HastaElTiro(ia);
 		Transform arquero = Juego.Get<Transform>("Arquero");
 		float xArquero = arquero.position.x;
-		Tirar(cursor, cursor.areaRojoArquero);
+		Juego.Tirar(cursor, cursor.areaRojoArquero);
 		Juego.Hasta(() => Juego.Activo("AnimacionFallo"));
 		Assert.Equal(0, VariablesGlobalesScript.nivel);
 		Assert.NotEqual(xArquero, arquero.position.x);

@@ -101,7 +101,7 @@ namespace UnityEngine
 			public void Authenticate(Action<bool> callback) { authenticated = true; callback(true); }
 		}
 
-		static readonly SortedDictionary<string, double> progresos = new SortedDictionary<string, double>();
+		internal static readonly SortedDictionary<string, double> progresos = new SortedDictionary<string, double>();
 
 		public static ILocalUser localUser { get; } = new UsuarioLocal();
 
