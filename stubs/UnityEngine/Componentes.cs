@@ -24,9 +24,7 @@ namespace UnityEngine
 
 	public class Collision2D
 	{
-		public GameObject gameObject { get; }
-
-		internal Collision2D(GameObject otro) { gameObject = otro; }
+		internal Collision2D() { }
 	}
 
 	public class Sprite : Object { }
@@ -94,7 +92,7 @@ namespace UnityEngine
 
 	public enum KeyCode { A, D, UpArrow, DownArrow, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch
 	{

@@ -25,8 +25,6 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original) where T : Object { return Motor.Instanciar(original); }
 
 		internal Object Clonar() { return (Object)MemberwiseClone(); }
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
@@ -88,8 +86,6 @@ namespace UnityEngine
 		{
 			foreach (Component c in componentes.ToArray()) Motor.Llamar(c, methodName);
 		}
-
-		public static GameObject Find(string name) { return Motor.Buscar(name, false); }
 	}
 
 	public class Component : Object
