@@ -92,7 +92,7 @@ namespace UnityEngine
 
 	public enum KeyCode { A, D, UpArrow, DownArrow, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Ended }
+	public enum TouchPhase { Ended }
 
 	public struct Touch
 	{
