@@ -382,9 +382,11 @@ public static class Escenas {
 		Boton("Reiniciar", p.finalJuego, b.ReiniciarJuego, b.SiguienteNivel);
 		Boton("Menu", p.finalJuego, b.ReiniciarJuego, b.AbrirMenu);
 		Boton("LeaderBoard", p.finalJuego, p.AbrirLeaderBoard);
+		Boton("AdJuego", p.finalJuego, b.AbrirAdJuego);
 		Boton("Reiniciar", p.Ganador, b.ReiniciarJuego, b.SiguienteNivel);
 		Boton("Menu", p.Ganador, b.AbrirMenu);
 		Boton("LeaderBoard", p.Ganador, p.AbrirLeaderBoard);
+		Boton("AdJuego", p.Ganador, b.AbrirAdJuego);
 
 		// Continuar con anuncios: video fallido o visto
 		p.falloAds = Pnl("FalloAds", p.pnlInicio);

@@ -125,6 +125,8 @@ public class FlujosTests {
 		// con el video ya visto, el siguiente fallo lleva al final del juego
 		Juego.Fallar(ia, "OkFinal");
 		Assert.True(Juego.Activo("FinalJuego"));
+		Assert.True(Motor.Presionar("AdJuego"));
+		Assert.Contains("url opened: market://details?id=com.example.soccergame", Juego.salida.ToString());
 		VariablesGlobalesScript.puntajeActual = 12;
 		VariablesGlobalesScript.vecesPerdidas = 2;
 		Assert.True(Motor.Presionar("Reiniciar"));

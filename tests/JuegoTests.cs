@@ -39,6 +39,8 @@ public class JuegoTests {
 		Juego.Empezar("Temp", 9);
 		Assert.True(Juego.Activo("Ganador"));
 		Assert.False(Juego.Activo("InicioJuego"));
+		Assert.True(Motor.Presionar("AdJuego"));
+		Assert.Contains("url opened: market://details?id=com.example.soccergame", Juego.salida.ToString());
 	}
 
 	[Fact]
