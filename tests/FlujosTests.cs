@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -179,12 +180,27 @@ public class FlujosTests {
 
 	[Fact]
 	public void ElLeaderBoardPublicaElPuntajeNuevoYMuestraLaLista(){
-		var servidor = new ServidorLeaderBoard();
-		servidor.Iniciar(0);
-		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + servidor.Puerto);
+		// sin servidor el envio falla: la lista se carga de nuevo, el panel de carga se cierra y el puntaje no se guarda
+		var cerrado = new TcpListener(IPAddress.Loopback, 0);
+		cerrado.Start();
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)cerrado.LocalEndpoint).Port);
+		cerrado.Stop();
 		Juego.Empezar();
 		Motor.Esperar(3.1f);
 		VariablesGlobalesScript.puntajeActual = 50;
+		Assert.True(Motor.Presionar("LeaderBoard"));
+		Motor.Cuadro();
+		Assert.True(Motor.Escribir("Nick", "ana"));
+		Assert.True(Motor.Presionar("Enviar"));
+		Motor.Esperar(0.1f);
+		Assert.Equal(2, Juego.salida.ToString().Split("log: Error downloading: ").Length - 1);
+		Assert.False(Juego.Activo("Cargando"));
+		Assert.Equal(0, VariablesGlobalesScript.puntajeMasAlto);
+		Assert.True(Motor.Presionar("Atras"));
+
+		var servidor = new ServidorLeaderBoard();
+		servidor.Iniciar(0);
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + servidor.Puerto);
 		Assert.True(Motor.Presionar("LeaderBoard"));
 		Motor.Cuadro();
 		Assert.True(Motor.Escribir("Nick", "ana"));
@@ -228,5 +244,11 @@ public class FlujosTests {
 		Assert.True(Motor.Presionar("Logros"));
 		Assert.Contains("achievement 1: 100% reached", Juego.salida.ToString());
 		Assert.Contains("achievements: 1", Juego.salida.ToString());
+
+		// la escena de los persistentes carga de nuevo: se va el duplicado, queda el registrado
+		Motor.CargarEscena("Logo");
+		Motor.Cuadro();
+		Assert.Single(Motor.objetos, o => o.name == "Servicios");
+		Assert.Same(ServiciosScript.servicios, Juego.Get<ServiciosScript>("Servicios"));
 	}
 }

@@ -21,6 +21,9 @@ public class LeaderBoardPHPScript : MonoBehaviour {
 		yield return download;
 		if (!string.IsNullOrEmpty(download.error)){
 			print( "Error downloading: " + download.error );
+			//sin lista: igual termina, para cerrar el panel de carga
+			textoCargado=string.Empty;
+			terminoCargarLeaderBoard=true;
 		}
 		else {
 			textoCargado=download.text;
@@ -43,6 +46,8 @@ public class LeaderBoardPHPScript : MonoBehaviour {
 		yield return download;
 		if (!string.IsNullOrEmpty(download.error)){
 			print( "Error downloading: " + download.error );
+			//no se inserto: solo se carga la lista
+			CargarLeaderBoard();
 		}
 		else {
 			terminoInsertarLeaderBoard=true;

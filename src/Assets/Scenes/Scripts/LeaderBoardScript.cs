@@ -28,6 +28,7 @@ public class LeaderBoardScript : MonoBehaviour {
 			php.terminoCargarLeaderBoard=false;
 		}
 		if(php.terminoInsertarLeaderBoard){
+			IgualarPuntajesGlobales();
 			CargarLeaderBoard();
 			php.terminoInsertarLeaderBoard=false;
 		}
@@ -47,7 +48,6 @@ public class LeaderBoardScript : MonoBehaviour {
 		if(nomUsuario!=string.Empty & puntajeFinal>0 & puntajeFinal > puntajeMasAlto){
 			Debug.Log("Entro");
 			php.InsertarLeaderBoard(nomUsuario, puntajeFinal);
-			IgualarPuntajesGlobales();
 		}
 		else{
 			CargarLeaderBoard();

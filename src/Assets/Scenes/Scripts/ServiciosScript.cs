@@ -5,7 +5,7 @@ public class ServiciosScript : MonoBehaviour {
 	public static ServiciosScript servicios;
 
 	void Awake(){
-		if(servicios != null) Destroy(servicios);
+		if(servicios != null) Destroy(gameObject);
 		else servicios = this;
 		DontDestroyOnLoad(this);
 		Social.localUser.Authenticate(exito => {});
