@@ -244,12 +244,12 @@ public class CursorScript : MonoBehaviour {
 		//revisar si se presiono el area
 		if(toquesContados > 0)
 		{
-			foreach (Touch toque2 in Input.touches) 
+			foreach (Touch toquePantalla in Input.touches) 
 			{
-				Vector3 vector = Camera.main.ScreenToWorldPoint(toque2.position);
-				Vector2 vector2 = new Vector2(vector.x, vector.y);			
+				Vector3 puntoMundo = Camera.main.ScreenToWorldPoint(toquePantalla.position);
+				Vector2 puntoToque = new Vector2(puntoMundo.x, puntoMundo.y);			
 			
-				toque = areaToque.OverlapPoint(vector2);
+				toque = areaToque.OverlapPoint(puntoToque);
 			}
 		}
 		
