@@ -27,7 +27,7 @@ public class ManejadorAnimacionesScript : MonoBehaviour
             colorPolo = VariablesGlobalesScript.colorPoloEnemigo;
             colorShort = VariablesGlobalesScript.colorShortEnemigo;
             colorPelo = VariablesGlobalesScript.colorPeloEnemigo;
-            colorChimpun = UnityEngine.Random.Range(0, VariablesGlobalesScript.NumChimpunMax); ;
+            colorChimpun = UnityEngine.Random.Range(0, VariablesGlobalesScript.NumChimpunMax);
         }
 
         if (pelota)

@@ -10,7 +10,7 @@ public class PosicionTextoScript : MonoBehaviour {
 
 	void Start () {
 		texto=gameObject.GetComponent<GUIText>();
-		texto. fontSize = Screen.width*tamano/100;
+		texto.fontSize = Screen.width*tamano/100;
 		camara=Camera.main;
 		if(posicionar){
 			gameObject.GetComponent<GUIText>().transform.position = camara.WorldToViewportPoint(objetoBase.position + offset);
