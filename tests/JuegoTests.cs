@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Un test por trabajo del juego, por las escenas del ejemplo
+// El logo y el juego: inicio, pases, carriles, rivales y tiro, por las escenas del ejemplo
 public class JuegoTests {
 
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Las reglas en que descansan los trabajos
+// Las reglas en que descansa el juego
 public class ReglasTests {
 
 	[Fact]
